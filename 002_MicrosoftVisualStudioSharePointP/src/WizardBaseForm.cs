@@ -14,7 +14,17 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
     {
         public WizardBaseForm()
         {
+            // Mono scales the controls a derived form inherits a second time when the derived
+            // designer code sets AutoScaleDimensions; holding layout until the form loads scales
+            // every control once.
+            SuspendLayout();
             InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            ResumeLayout();
+            base.OnLoad(e);
         }
 
         /// <summary>
@@ -167,8 +177,9 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
         /// <param name="e">event arguments of the event that called this method</param>
         private void WizardBaseForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Cancel out of this window
-            if (e.CloseReason != CloseReason.UserClosing) return;
+            // Cancel out of this window. A form that a button has already hidden is only ending
+            // its dialog, which Mono reports as a user close too.
+            if (e.CloseReason != CloseReason.UserClosing || !Visible) return;
 
             // Only a user close, such as the title-bar X or Alt+F4, is confirmed; closes for other
             // reasons pass through without a prompt.
