@@ -91,7 +91,6 @@ namespace Microsoft.VisualStudio.SharePoint
 
     public enum LogCategory
     {
-        Message,
         Verbose
     }
 
