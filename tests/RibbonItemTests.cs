@@ -135,14 +135,16 @@ namespace Tests
         {
             var host = new Host(User.NewFolder(), added.SiteUrl);
             string[] files = new string[0];
+            RibbonTabForm tab = null;
             User.Does(() => files = host.Add("Cancelled"),
-                Step.On<RibbonTabForm>(page => page.Press("Button_Cancel")),
+                Step.On<RibbonTabForm>(page => { tab = page; page.Press("Button_Cancel"); }),
                 Step.Answer(DialogResult.No),
                 Step.On<RibbonTabForm>(page => page.Close()),
                 Step.Answer(DialogResult.Yes));
 
             Assert.Null(files);
             Assert.Empty(host.Project.Items);
+            Assert.True(tab.IsDisposed);
         }
 
         [Fact]

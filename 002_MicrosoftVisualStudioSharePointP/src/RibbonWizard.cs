@@ -190,6 +190,7 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
 
                     case WizardWindowResult.Cancel:
                         // WizardCancelledException tells Visual Studio to abandon adding the item.
+                        foreach (Form form in forms) form.Dispose();
                         throw new WizardCancelledException("The wizard has been cancelled by the user.");
                 }
             }
