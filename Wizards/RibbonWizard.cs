@@ -44,17 +44,16 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
             {
                 Microsoft.VisualStudio.OLE.Interop.IServiceProvider oleServiceProvider = projectItem.DTE as Microsoft.VisualStudio.OLE.Interop.IServiceProvider;
                 var serviceProvider = new ServiceProvider(oleServiceProvider);
-                var service = serviceProvider.GetService(typeof(ISharePointProjectService));
 
                 // Get a reference to the SharePoint project service
-                ISharePointProjectService sharePointProjectService = service as ISharePointProjectService;
+                ISharePointProjectService sharePointProjectService = serviceProvider.GetService(typeof(ISharePointProjectService)) as ISharePointProjectService;
                 ISharePointProject sharePointProject = sharePointProjectService.Convert<Project, ISharePointProject>(projectItem.ContainingProject);
                 // Make sure SharePoint app model is fully up-to-date
                 sharePointProject.Synchronize();
                 ISharePointProjectItem sharePointProjectItem = sharePointProjectService.Convert<ProjectItem, ISharePointProjectItem>(projectItem);
                 string projectItemFolder = Path.GetDirectoryName(sharePointProjectItem.FullPath);
 
-                string assemblyFolder = Assembly.GetExecutingAssembly().CodeBase.ToString();
+                string assemblyFolder = Assembly.GetExecutingAssembly().CodeBase;
                 // CodeBase is a file URI; LocalPath turns it into a file system path before its
                 // folder is taken.
                 assemblyFolder = new Uri(assemblyFolder).LocalPath;
@@ -85,7 +84,7 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
 
         public void RunFinished()
         {
-            string assemblyFolder = Assembly.GetExecutingAssembly().CodeBase.ToString();
+            string assemblyFolder = Assembly.GetExecutingAssembly().CodeBase;
             assemblyFolder = new Uri(assemblyFolder).LocalPath;
             assemblyFolder = Path.GetDirectoryName(assemblyFolder);
             assemblyFolder = Path.Combine(assemblyFolder, "Snippets");
@@ -137,10 +136,9 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
             EnvDTE.Project project = (EnvDTE.Project)projectsObject.GetValue(0);
             Microsoft.VisualStudio.OLE.Interop.IServiceProvider oleServiceProvider = dte as Microsoft.VisualStudio.OLE.Interop.IServiceProvider;
             var serviceProvider = new ServiceProvider(oleServiceProvider);
-            var service = serviceProvider.GetService(typeof(ISharePointProjectService));
 
             // Get a reference to the SharePoint project service
-            ISharePointProjectService sharePointProjectService = service as ISharePointProjectService;
+            ISharePointProjectService sharePointProjectService = serviceProvider.GetService(typeof(ISharePointProjectService)) as ISharePointProjectService;
             ISharePointProject sharePointProject = sharePointProjectService.Convert<Project, ISharePointProject>(project);
             // Seeds the deployment location with the project's site URL so the deployment form
             // starts from it; the user may change it there.
@@ -181,9 +179,8 @@ namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.Wizards
                         // $rootname$ holds the item name the user typed; it becomes
                         // $projectItemName$ in the markup.
                         ribbonSettings.ProjectItemName = replacementsDictionary["$rootname$"];
-                        string customActionContent = ConfigureRibbonCustomAction(ribbonSettings);
 
-                        replacementsDictionary["$customActionContent$"] = customActionContent;
+                        replacementsDictionary["$customActionContent$"] = ConfigureRibbonCustomAction(ribbonSettings);
                         replacementsDictionary["$deploymentLocation$"] = ribbonSettings.DeploymentLocation.ToString();
                         replacementsDictionary["$assetsDocumentLibrary$"] = ribbonSettings.AssetsDocumentLibrary;
                         break;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ComponentModel.Composition;
-using SharePointProjectItemFileEventArgs = Microsoft.VisualStudio.SharePoint.SharePointProjectItemFileEventArgs;
 
 namespace Microsoft.VisualStudio.SharePoint.ProjectExtensions.ProjectItems.Ribbon
 {
